@@ -80,6 +80,61 @@ EnterVehicle.gameObject.SetActive(false);
 
 
 
+/// <summary>
+/// The EnterVehicle button: the Hero rides in the remembered Vehicle, the camera follows the car
+/// and the level's destination shows.
+/// </summary>
+public void OnVehicle()
+{
+EnterVehicle.gameObject.SetActive(false);
+ExitVehicle.gameObject.SetActive(true);
+Player.gameObject.SetActive(false);
+// Parented, so that the triggers on the way still reach the Hero.
+Hero.transform.SetParent(Vehicle.transform);
+Maincam.GetComponent<VehicleCamera>().target=Vehicle.transform;
+
+PlayerCollisionOtherObjects Levels=Hero.GetComponent<PlayerCollisionOtherObjects>();
+GameObject Destination=null;
+if(levelno==1)
+{
+Destination=Levels.FinishObject6;
+}
+if(levelno==3)
+{
+Destination=Levels.FinishObject11_0;
+}
+if(levelno==5)
+{
+Destination=Levels.FinishObject17;
+}
+if(levelno==8)
+{
+Destination=Levels.FinishObject26;
+}
+if(levelno==9)
+{
+Destination=Levels.FinishObject28;
+}
+if(Destination)
+{
+Destination.gameObject.SetActive(true);
+Destination.GetComponent<MapMarker>().isActive=true;
+}
+}
+
+/// <summary>
+/// The ExitVehicle button: the Hero leaves the car and the camera follows the Hero again.
+/// </summary>
+public void OffVehicle()
+{
+Hero.transform.SetParent(null);
+Player.gameObject.SetActive(true);
+Maincam.GetComponent<VehicleCamera>().target=Hero.transform;
+ExitVehicle.gameObject.SetActive(false);
+}
+
+
+
 void Update()
 {
 

@@ -43,6 +43,8 @@ public class TouchController : MonoBehaviour
 public class VehicleCamera : MonoBehaviour
 {
     public int Switch;
+    // What the camera follows.
+    public Transform target;
 }
 
 public class MapMarker : MonoBehaviour
