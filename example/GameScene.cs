@@ -119,7 +119,13 @@ public static class GameScene
                 Touchable(name).AddComponent<MapMarker>();
             }
         }
-        var gameObject = Find(name) ?? new GameObject(name);
+        var gameObject = Find(name);
+        if (gameObject == null)
+        {
+            // Each at a spot of its own, so that a spot tells where something was put.
+            gameObject = new GameObject(name);
+            gameObject.transform.position = new Vector3(Engine.scene.Count, 0, 0);
+        }
         if (field.FieldType == typeof(GameObject))
         {
             return gameObject;

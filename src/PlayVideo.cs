@@ -24,6 +24,7 @@ public class PlayVideo: MonoBehaviour
         MainCam.gameObject.SetActive(false);
 
             StartCoroutine(VideoPlay());
+            firstLaunch = false;
         }
         else
         {

@@ -605,8 +605,8 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         Jayden1.gameObject.SetActive(true);
         Lily1.gameObject.SetActive(true);
         Noah.gameObject.SetActive(true);
-        Noah.gameObject.transform.position = Level7PlayerSpawnPosition.transform.position;
-        Noah.gameObject.transform.rotation = Level7PlayerSpawnPosition.transform.rotation;
+        Noah.gameObject.transform.position = Level7SpawnPosition.transform.position;
+        Noah.gameObject.transform.rotation = Level7SpawnPosition.transform.rotation;
     }
     /// <summary>
     /// For 10 seconds of recording, the player model and the three friends are swapped for dummy
@@ -680,7 +680,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         Jayden2Canvas.gameObject.SetActive(false);
         QuestM.NotifyPanel.gameObject.SetActive(true);
         QuestM.NotifyText.text = "Lets Go to Exercise Room";
-        Jayden2Anim.Play(TalkAnimation.name);
+        HeroAnim.Play(TalkAnimation.name);
         yield return new WaitForSeconds(2);
         HeroCanvas.gameObject.SetActive(false);
         Jayden2Canvas.gameObject.SetActive(false);

@@ -126,12 +126,16 @@ public void SelfiOff()
 
 
 /// <summary>
-/// Hides the HUD after 0.5 s; allowOn restores it at 2 s, so the HUD is gone for about 1.5 s.
+/// Hides the HUD after 0.5 s and saves the screen as a numbered picture; allowOn restores the HUD
+/// at 2 s, so it is gone for about 1.5 s.
 /// </summary>
 IEnumerator ScreenShot()
 {
     yield return new WaitForSeconds(0.5f);
     ScreenobjOff();
+    Screen_Shot_Count++;
+    Screen_Shot_File_Name = "Selfi_" + Screen_Shot_Count + ".png";
+    ScreenCapture.CaptureScreenshot(Screen_Shot_File_Name);
     if (ClickPic)
         {
             this.GetComponent<AudioSource>().PlayOneShot(ClickPic);

@@ -301,6 +301,16 @@ namespace UnityEngine
     {
     }
 
+    public static class ScreenCapture
+    {
+        // There are no pixels to render: an empty placeholder file of that name.
+        public static void CaptureScreenshot(string filename)
+        {
+            File.WriteAllBytes(filename, new byte[0]);
+            Console.WriteLine("Saved screenshot " + filename);
+        }
+    }
+
     public static class Time
     {
         public static float deltaTime { get { return Engine.FrameTime; } }

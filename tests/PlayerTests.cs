@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -25,5 +26,37 @@ public class PlayerTests
         Assert.True(Shown("Player") && !Shown("ExitVehicle"));
         Assert.Null(Find("Hero").transform.parent);
         Assert.Same(Find("Hero").transform, Find("Main Camera").GetComponent<VehicleCamera>().target);
+    }
+
+    [Fact]
+    public void Selfie_Fire1On_Fire2Off_Fire3TakesAPhoto()
+    {
+        GameScene.Launch(0, 0);
+        Assert.Contains("camera: Switch 1, field of view 75", Play("press Fire1", "look"));
+        Assert.True(Shown("TimerText") && Shown("RecImage0") && Find("Player").GetComponent<Ikscript>().ikActive);
+        Assert.True(Find("Cfpp").GetComponent<TouchController>().touchZones[1].shown);
+        Assert.Contains("camera: Switch 0, field of view 50", Play("wait 2", "press Fire2", "look"));
+        Assert.False(Shown("TimerText") || Shown("RecImage0"));
+
+        File.Delete("Selfi_1.png");
+        File.Delete("Selfi_2.png");
+        Play("wait 2", "press Fire3", "wait 0.5");
+        Assert.False(Shown("Joystick") || Shown("MiniMap") || Shown("Cfpp"));
+        Assert.Equal("ClickPic", Assert.Single(Hero<AudioSource>().played).name);
+        Assert.True(File.Exists("Selfi_1.png"));
+        Play("wait 1.5");
+        Assert.True(Shown("Joystick") && Shown("MiniMap"));
+        Play("press Fire3", "wait 0.5");
+        Assert.True(File.Exists("Selfi_2.png"));
+    }
+
+    [Fact]
+    public void Selfie_EachButtonLocksTheButtonsFor2Seconds()
+    {
+        GameScene.Launch(0, 0);
+        Play("press Fire1", "wait 1", "press Fire2");
+        Assert.True(Hero<TakeSelfi>().SelfiMode);
+        Play("wait 1", "press Fire2");
+        Assert.False(Hero<TakeSelfi>().SelfiMode);
     }
 }
