@@ -59,4 +59,36 @@ public class PlayerTests
         Play("wait 1", "press Fire2");
         Assert.False(Hero<TakeSelfi>().SelfiMode);
     }
+
+    [Fact]
+    public void CharacterChoice_CountShowsOneModelAndBindsTheHerosAttackAndAnimation()
+    {
+        GameScene.Launch(0, 1);
+        var second = Find("SecondPlayer");
+        Assert.True(Shown("SecondPlayer") && !Shown("FirstPlayer") && !Shown("ThirdPlayer"));
+        Assert.Same(second, Hero<AttackTriggerC>().mainModel);
+        Assert.Same(second.GetComponent<Animator>(), Hero<PlayerMecanimAnimationC>().animator);
+        Assert.Same(second.GetComponent<Animator>(), Hero<AxeAttack>().anim);
+    }
+
+    [Fact]
+    public void CharacterChoice_ACountOutside0To2KeepsTheCurrentModel()
+    {
+        GameScene.Launch(0, 2);
+        Hero<PlayerOn>().Count = 3;
+        Play("wait 1");
+        Assert.True(Shown("ThirdPlayer") && !Shown("FirstPlayer") && !Shown("SecondPlayer"));
+        Assert.Same(Find("ThirdPlayer"), Hero<AttackTriggerC>().mainModel);
+    }
+
+    [Fact]
+    public void Sprint_OnAndOff()
+    {
+        GameScene.Launch(0, 0);
+        Play("send Hero OnSprint");
+        Assert.True(Hero<Sprint>().SprintOnOff);
+        Assert.Equal(80f, Find("Joystick").GetComponent<EasyJoystick>().speed.x);
+        Play("send Hero OffSprint");
+        Assert.False(Hero<Sprint>().SprintOnOff);
+    }
 }
