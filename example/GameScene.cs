@@ -93,6 +93,8 @@ public static class GameScene
                 }
             }
         }
+        // The prompt line, like the camera objects, shows when a level shows it.
+        Find("NotifyPanel").SetActive(false);
     }
 
     // The object named after the field, or its shared object, made blank where it is missing.

@@ -245,7 +245,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
     }
 
     public class Animator : Behaviour
