@@ -57,8 +57,9 @@ public static class GameScene
         new GameObject("Player").AddComponent<Ikscript>();
         foreach (var name in new[] { "Vehicle", "vehicle1", "vehicle2", "Vehicle3", "Vehicle4" })
         {
-            Touchable(name).tag = "Vehicle";
-            Find(name).AddComponent<MapMarker>();
+            var car = Touchable(name);
+            car.tag = "Vehicle";
+            car.AddComponent<MapMarker>();
         }
         foreach (var name in new[] { "LilyLevel6Model", "Jayden3", "Jayden2" })
         {
