@@ -583,9 +583,10 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         vehicle2.GetComponent<MapMarker>().isActive = true;
     }
     /// <summary>
-    /// This formats a second count as "mm:ss" into TimerText.
+    /// This formats a second count as "mm:ss" into TimerText. A count below zero shows 00:00.
     /// </summary>
     public void UpdateLevelTimer(float totalSeconds) {
+        totalSeconds = Mathf.Max(0, totalSeconds);
         int minutes = Mathf.FloorToInt(totalSeconds / 60);
         int seconds = Mathf.RoundToInt(totalSeconds % 60);
 

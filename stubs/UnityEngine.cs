@@ -328,6 +328,11 @@ namespace UnityEngine
         {
             return (int)Math.Round(f);
         }
+
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
     }
 
     public static class Random

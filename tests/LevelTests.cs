@@ -188,7 +188,9 @@ public class LevelTests
         GameScene.Launch(5, 0);
         Play("wait 1", "press Fire1", "wait 41");
         Assert.True(Shown("FinishPoint18"));
-        Assert.Contains("camera: Switch 1, field of view 75", Play("press Fire1", "wait 2", "look"));
+        string look = Play("press Fire1", "wait 2", "look");
+        Assert.Contains("camera: Switch 1, field of view 75", look);
+        Assert.Contains("timer: 00:00", look);
     }
 
     [Fact]
