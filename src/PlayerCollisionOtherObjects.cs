@@ -163,7 +163,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
 		// A QuestManager must exist in the scene. Otherwise QuestM is null and the first access
 		// below throws.
 		QuestM = (QuestManager)FindObjectOfType(typeof(QuestManager));
-		levelno = QuestM.GetComponent<QuestManager>().levelno;
+		levelno = QuestM.levelno;
         //Level 1
 
         Level1DummyModel.gameObject.SetActive(false);
@@ -212,7 +212,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         Lily.gameObject.SetActive(true);
         DanceButton1.gameObject.SetActive(false);
         DanceButton2.gameObject.SetActive(false);
-        DanceButton3.gameObject.gameObject.SetActive(false);
+        DanceButton3.gameObject.SetActive(false);
         if (QuestM.levelno==2) {
             Invoke("Level3", 0.1f);
         }
@@ -308,7 +308,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
 	public void Level1(){
         Level1DummyModel.gameObject.SetActive(false);
         Noah.gameObject.SetActive(true);
-        NoahAnim.GetComponent<Animator>().SetBool("Waving", true);
+        NoahAnim.SetBool("Waving", true);
         Noah.gameObject.transform.position = Level1SpawnPosition.transform.position;
         Noah.gameObject.transform.rotation = Level1SpawnPosition.transform.rotation;
         FinishObject.gameObject.SetActive(true);
@@ -355,7 +355,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         // VehicleCamera was disabled on the line above. CameraCamSwitch re-enables it after 0.5
         // seconds.
         StartCoroutine(CameraCamSwitch());
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         CameraPosition1Model.gameObject.SetActive(true);
         // QuestM.CameraObject is indexed 0 to 4 across the levels, so it needs at least five
@@ -372,7 +372,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     /// switched off one second after that.
     /// </summary>
     IEnumerator Level1Success(GameObject Obj) {
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         yield return new WaitForSeconds(2);
         QuestM.targetKilled(Obj);
         yield return new WaitForSeconds(1);
@@ -389,7 +389,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     /// video panel opens 3 seconds later.
     /// </summary>
     IEnumerator Level2Upload() {
-        joystick.GetComponent<EasyJoystick>().enabled = false;
+        joystick.enabled = false;
         QuestM.NotifyPanel.gameObject.SetActive(true);
         QuestM.NotifyText.text = "Click the Upload Button to Upload Video";
         QuestM.NotifyPanelOff();
@@ -410,7 +410,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     }
     //Level3
     public void Level3() {
-        NoahAnim.GetComponent<Animator>().SetBool("Waving", true);
+        NoahAnim.SetBool("Waving", true);
         CameraModelInHand.gameObject.SetActive(true);
         Noah.gameObject.SetActive(true);
         FinishObject7.gameObject.SetActive(true);
@@ -457,7 +457,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         QuestM.NotifyPanelOff();
         MainCam.GetComponent<VehicleCamera>().enabled = false;
         StartCoroutine(CameraCamSwitch());
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         CameraPosition1Model.gameObject.SetActive(true);
         QuestM.NotifyPanel.gameObject.SetActive(true);
@@ -501,7 +501,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     void Level3Next() {
         StartCoroutine(CameraCamSwitch());
         GetComponent<TakeSelfi>().RecImagesOff();
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         CameraPosition1Model.gameObject.SetActive(true);
         QuestM.NotifyPanel.gameObject.SetActive(true);
@@ -562,7 +562,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     void Level5Next() {
         StartCoroutine(CameraCamSwitch());
         GetComponent<TakeSelfi>().RecImagesOff();
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         CameraPosition1Model.gameObject.SetActive(true);
         QuestM.NotifyPanel.gameObject.SetActive(true);
@@ -576,7 +576,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         // The level 6 vlog length is 40 seconds, matching the prompt at FinishPoint17.
         Timeleft = 40;
         LilyLevel6Model.gameObject.SetActive(true);
-        LilyLevel6anim.GetComponent<Animator>().SetBool("Waving", true);
+        LilyLevel6anim.SetBool("Waving", true);
         LilyLevel6Model.gameObject.transform.position = Level6SpawnPosition.transform.position;
         LilyLevel6Model.gameObject.transform.rotation = Level6SpawnPosition.transform.rotation;
         vehicle2.gameObject.SetActive(true);
@@ -689,7 +689,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         QuestM.NotifyPanelOff();
         MainCam.GetComponent<VehicleCamera>().enabled = false;
         StartCoroutine(CameraCamSwitch());
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         CameraPosition1Model.gameObject.SetActive(true);
         QuestM.NotifyPanel.gameObject.SetActive(true);
@@ -716,7 +716,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     void Level8Next() {
         StartCoroutine(CameraCamSwitch());
         GetComponent<TakeSelfi>().RecImagesOff();
-        joystick.GetComponent<EasyJoystick>().enabled = true;
+        joystick.enabled = true;
         QuestM.ControlsOn();
         Level8Success();
     }
@@ -766,10 +766,10 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
 			// This uses the levelno cached in Start, while every other branch reads QuestM.levelno
 			// live. Once nextactivate reaches the child count, further particles just vanish
 			// without revealing anything.
-			if (QuestM.GetComponent<QuestManager>().nextactivate < QuestM.GetComponent<QuestManager>().Level[levelno].transform.childCount)
+			if (QuestM.nextactivate < QuestM.Level[levelno].transform.childCount)
 			{
-				QuestM.GetComponent<QuestManager>().Level[levelno].transform.GetChild(QuestM.GetComponent<QuestManager>().nextactivate).gameObject.SetActive(true);
-				QuestM.GetComponent<QuestManager>().nextactivate++;
+				QuestM.Level[levelno].transform.GetChild(QuestM.nextactivate).gameObject.SetActive(true);
+				QuestM.nextactivate++;
 			}
 
 		}
@@ -778,10 +778,10 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
             
             // Waving stops and controls are locked before Level1Talk repositions the player.
             if (other.gameObject.name == "FinishPoint") {
-                NoahAnim.GetComponent<Animator>().SetBool("Waving", false);
+                NoahAnim.SetBool("Waving", false);
                 MainCam.GetComponent<VehicleCamera>().Switch = 3;
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 QuestM.ControlsOff();
                 Destroy(other.gameObject);
                 StartCoroutine(Level1Talk());
@@ -821,8 +821,8 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 MainCam.GetComponent<VehicleCamera>().Switch = 4;
                 Hero.gameObject.transform.position = Level1PlayerSpawnPosition1.transform.position;
                 Hero.gameObject.transform.rotation = Level1PlayerSpawnPosition1.transform.rotation;
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 GetComponent<TakeSelfi>().RecImagesOn();
                 HeroAnim.Play(TalkAnimation.name);
                 NoahAnim.Play(TalkAnimation.name);
@@ -868,11 +868,11 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         if (QuestM.levelno == 2) {
 			
             if (other.gameObject.name == "FinishPoint7") {
-                NoahAnim.GetComponent<Animator>().SetBool("Waving", false);
+                NoahAnim.SetBool("Waving", false);
                 MainCam.GetComponent<VehicleCamera>().Switch = 3;
                 QuestM.ControlsOff();
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 Destroy(other.gameObject);
                 StartCoroutine(Level3Talk());
             }
@@ -889,8 +889,8 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
             if (other.gameObject.name == "FinishPoint9") {
                 QuestM.ControlsOff();
                 MainCam.GetComponent<VehicleCamera>().Switch = 4;
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 GetComponent<TakeSelfi>().RecImagesOn();
                 StartCoroutine(Level3Dance());
                 Destroy(other.gameObject);
@@ -959,8 +959,8 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 MainCam.GetComponent<VehicleCamera>().Switch = 5;
                 Hero.gameObject.transform.position = Level5PlayerSpawnPosition.transform.position;
                 Hero.gameObject.transform.rotation = Level5PlayerSpawnPosition.transform.rotation;
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 GetComponent<TakeSelfi>().RecImagesOn();
                 StartCoroutine(Level5Exercise());
                 Destroy(other.gameObject);
@@ -980,7 +980,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
             // object is switched on here for the vlog.
             if (other.gameObject.name == "FinishPoint17") {
                 FriendOn = true;
-                LilyLevel6anim.GetComponent<Animator>().SetBool("Waving", false);
+                LilyLevel6anim.SetBool("Waving", false);
                 LilyLevel6Model.GetComponent<AIfriendC>().allowFollowing = true;
                 QuestM.NotifyPanel.gameObject.SetActive(true);
                 QuestM.NotifyText.text = "Use Your Camera To make Vlog For 40 Second";
@@ -1048,16 +1048,16 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 GetComponent<Terrainobj>().ClubInside.gameObject.SetActive(true);
                 MainCam.GetComponent<VehicleCamera>().Switch = 3;
                 QuestM.ControlsOff();
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 Destroy(other.gameObject);
                 StartCoroutine(Level8Talk());
             }
             if (other.gameObject.name == "FinishPoint25") {
                 QuestM.ControlsOff();
                 MainCam.GetComponent<VehicleCamera>().Switch = 4;
-                HeroAnim.GetComponent<Animator>().SetBool("run", false);
-                joystick.GetComponent<EasyJoystick>().enabled = false;
+                HeroAnim.SetBool("run", false);
+                joystick.enabled = false;
                 GetComponent<TakeSelfi>().RecImagesOn();
                 StartCoroutine(Level8Exercise());
                 Destroy(other.gameObject);
@@ -1139,7 +1139,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 VideoPanel.gameObject.SetActive(false);
                 QuestM.ControlsOn();
                 HeroModel.gameObject.SetActive(true);
-                joystick.GetComponent<EasyJoystick>().enabled = true;
+                joystick.enabled = true;
                 StartCoroutine(CameraCamSwitch());
                 CameraPosition3Model.gameObject.SetActive(true);
                 FinishObject5.gameObject.SetActive(true);
@@ -1161,7 +1161,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 VideoPanel.gameObject.SetActive(false);
                 QuestM.ControlsOn();
                 HeroModel.gameObject.SetActive(true);
-                joystick.GetComponent<EasyJoystick>().enabled = true;
+                joystick.enabled = true;
                 StartCoroutine(CameraCamSwitch());
                 CameraPosition3Model.gameObject.SetActive(true);
                 QuestM.NotifyPanelOff();
@@ -1182,7 +1182,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 VideoPanel.gameObject.SetActive(false);
                 QuestM.ControlsOn();
                 HeroModel.gameObject.SetActive(true);
-                joystick.GetComponent<EasyJoystick>().enabled = true;
+                joystick.enabled = true;
                 StartCoroutine(CameraCamSwitch());
                 CameraPosition3Model.gameObject.SetActive(true);
                 QuestM.NotifyPanelOff();
@@ -1248,7 +1248,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 VideoPanel.gameObject.SetActive(false);
                 QuestM.ControlsOn();
                 HeroModel.gameObject.SetActive(true);
-                joystick.GetComponent<EasyJoystick>().enabled = true;
+                joystick.enabled = true;
                 StartCoroutine(CameraCamSwitch());
                 CameraPosition3Model.gameObject.SetActive(true);
                 FinishObject24.gameObject.SetActive(true);
@@ -1272,7 +1272,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 VideoPanel.gameObject.SetActive(false);
                 QuestM.ControlsOn();
                 HeroModel.gameObject.SetActive(true);
-                joystick.GetComponent<EasyJoystick>().enabled = true;
+                joystick.enabled = true;
                 StartCoroutine(level10Success());
             }
         }

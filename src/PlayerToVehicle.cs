@@ -28,7 +28,7 @@ EnterVehicle.gameObject.SetActive(false);
 ExitVehicle.gameObject.SetActive(false);
 
 
-levelno=QuestM.GetComponent<QuestManager>().levelno;
+levelno=QuestM.levelno;
 
 
 }
