@@ -723,9 +723,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     void Level8Success() {
         // There is no trigger object for this step, so targetKilled receives a newly made, empty
         // object named "Level8Pass" instead.
-        string FinishPoints = "Level8Pass";
-        var FinishPoint = new GameObject(FinishPoints);
-        QuestM.targetKilled(FinishPoint.gameObject);
+        QuestM.targetKilled(new GameObject("Level8Pass"));
     }
     //Level9
     void Level9() {
@@ -749,9 +747,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
         QuestM.ControlsOff();
         FireWorks.gameObject.SetActive(true);
         yield return new WaitForSeconds(4);
-        string FinishPoints = "Level10Pass";
-        var FinishPoint = new GameObject(FinishPoints);
-        QuestM.targetKilled(FinishPoint.gameObject);
+        QuestM.targetKilled(new GameObject("Level10Pass"));
     }
     /// <summary>
     /// Each step trigger is matched by exact GameObject name, and only inside the block for the
@@ -1167,9 +1163,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 QuestM.NotifyPanelOff();
                 // As in Level8Success, an empty object named "LevelNPass" is created only to be
                 // handed to targetKilled.
-                string FinishPoints = "Level4Pass";
-                var FinishPoint = new GameObject(FinishPoints);
-                QuestM.targetKilled(FinishPoint.gameObject);
+                QuestM.targetKilled(new GameObject("Level4Pass"));
             }
         }
         // This is the level 5 upload, which ends the level the same way as level 4.
@@ -1186,9 +1180,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 StartCoroutine(CameraCamSwitch());
                 CameraPosition3Model.gameObject.SetActive(true);
                 QuestM.NotifyPanelOff();
-                string FinishPoints = "Level5Pass";
-                var FinishPoint = new GameObject(FinishPoints);
-                QuestM.targetKilled(FinishPoint.gameObject);
+                QuestM.targetKilled(new GameObject("Level5Pass"));
             }
         }
         // Levels 6 and 9 share this countdown. Level6 and Level9 load Timeleft with 40 and 30,
@@ -1230,9 +1222,7 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
                 // home to FinishPoint18.
                 if (QuestM.levelno == 8)
                 {
-                    string FinishPoints = "Level9Pass";
-                    var FinishPoint = new GameObject(FinishPoints);
-                    QuestM.targetKilled(FinishPoint.gameObject);
+                    QuestM.targetKilled(new GameObject("Level9Pass"));
                 }
 				GetComponent<TakeSelfi>().Cfpp.gameObject.SetActive(false);
 			}
