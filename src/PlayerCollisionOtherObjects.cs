@@ -371,10 +371,10 @@ public class PlayerCollisionOtherObjects : MonoBehaviour {
     /// The joystick is re-enabled at once. The level is reported 2 seconds later, and recording is
     /// switched off one second after that.
     /// </summary>
-    IEnumerator Level1Success(GameObject Obj) {
+    IEnumerator Level1Success(GameObject finishPoint) {
         joystick.enabled = true;
         yield return new WaitForSeconds(2);
-        QuestM.targetKilled(Obj);
+        QuestM.targetKilled(finishPoint);
         yield return new WaitForSeconds(1);
         GetComponent<TakeSelfi>().RecImagesOff();
     }

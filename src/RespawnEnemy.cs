@@ -22,10 +22,9 @@ void Update()
 if(GetComponent<QuestManager>().levelno==10 && GetComponent<QuestManager>().count==true)
 {
    
-  GameObject eman= Enemys[Random.Range(0,Enemys.Length)];
-  Transform sman=SpwanPoints[Random.Range(0,SpwanPoints.Length)].transform;
-  Vector3 point=sman.position;
-  Instantiate(eman,point,sman.transform.rotation);
+  GameObject enemy= Enemys[Random.Range(0,Enemys.Length)];
+  Transform spawnPoint=SpwanPoints[Random.Range(0,SpwanPoints.Length)].transform;
+  Instantiate(enemy,spawnPoint.position,spawnPoint.rotation);
 GetComponent<QuestManager>().count=false;
 }
 
